@@ -117,6 +117,7 @@ namespace Payaneh
 				{
 					tblMosaferTableAdapter.InsertQuery(int.Parse(txtcode.Text), txtname.Text, txtfamily.Text, txtcodemelli.Text, txttell.Text, txtsandali.Text);
 					tblMosaferTableAdapter.Fill(dataSet1.tblMosafer);
+					txtcode_TextChanged(sender, e);
 				}
 				catch
 				{
@@ -144,18 +145,22 @@ namespace Payaneh
 			// columns breaks this delete.
 			tblMosaferTableAdapter.DeleteQuery(int.Parse(dataGridView1.CurrentRow.Cells[0].Value.ToString()), dataGridView1.CurrentRow.Cells[5].Value.ToString());
 			tblMosaferTableAdapter.Fill(dataSet1.tblMosafer);
+			txtcode_TextChanged(sender, e);
 			MessageBox.Show("رکورد حذف شد", "پیام");
 		}
 
 		/// <summary>
-		/// Also runs on seat-box changes. A blank or non-numeric bus number throws, and the empty
-		/// catch leaves the grid and labels as they were.
+		/// Also runs on seat-box changes, and after a passenger is registered or deleted. A blank or
+		/// non-numeric bus number throws, and the empty catch leaves the grid and labels as they were.
 		/// </summary>
 		private void txtcode_TextChanged(object sender, EventArgs e)
 		{
 			try
 			{
 				tblMosaferTableAdapter.FillByCode(dataSet1.tblMosafer, int.Parse(txtcode.Text));
+				// A bus number with no bus record leaves both labels empty.
+				label8.Text = "";
+				label9.Text = "";
 				tblbusTableAdapter.FillByCode(dataSet1.tblbus, int.Parse(txtcode.Text));
 				// Free seats are capacity minus listed passengers, e.g. capacity 40 with 3 grid
 				// rows shows 37. The bus fill must run first so label8 holds the new bus's

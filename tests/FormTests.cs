@@ -77,7 +77,7 @@ namespace Payaneh.Tests
 			Assert.Equal(new[] { "پیام: رکورد حذف شد" }, Press("button2"));
 			Assert.Empty(Rows("SELECT Code FROM tblMosafer WHERE Code = @p0 AND sandali = @p1", 1, "T1"));
 			Assert.Single(Rows("SELECT Code FROM tblMosafer WHERE Code = @p0 AND sandali = @p1", 1, "T2"));
-			Assert.Equal(Rows("SELECT Code FROM tblMosafer").Length, Grid.Rows.Count);
+			Assert.Equal(Rows("SELECT Code FROM tblMosafer WHERE Code = @p0", 1).Length, Grid.Rows.Count);
 		}
 
 		[Fact]
